@@ -7,7 +7,7 @@ using ATL;
 /// each managed-to-native call.
 /// </summary>
 [SuppressUnmanagedCodeSecurity]
-internal class Module
+internal partial class Module
 {
     /// <summary>
     /// Static, so one brush serves all banner dialogs. It stays null until the first colour
@@ -668,7 +668,7 @@ internal class Module
     [SpecialName]
     public static unsafe CStringA* StringCopyConstruct(CStringA* p, CStringA* strSrc)
     {
-        auk((CSimpleStringA*)p, (CSimpleStringA*)strSrc);
+        SimpleStringCopyConstruct((CSimpleStringA*)p, (CSimpleStringA*)strSrc);
         return p;
     }
     [SpecialName]
@@ -964,9 +964,9 @@ internal class Module
         while (remaining > 0u)
         {
             uint chunk = remaining < 536870911u ? remaining : 536870911u;
-            // Each element is moved as 4 bytes, the same step as the int version. The caller's
-            // array must hold nCount such elements.
-            uint bytes = chunk * 4u;
+            // Each element is moved as one pointer, sizeof(CDialog*) bytes. The caller's array must
+            // hold nCount such elements.
+            uint bytes = chunk * (uint)sizeof(CDialog*);
             if (storing)
             {
                 ArchiveWrite(ar, cursor, bytes);
