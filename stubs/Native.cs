@@ -85,6 +85,14 @@ internal static unsafe class Native
         return handles[(int)hWnd] as Window;
     }
 
+    /// <summary>
+    /// The dialog's control with this ID, or null.
+    /// </summary>
+    private static Window Control(Window dialog, int id)
+    {
+        return dialog.Children.Find(c => c.Id == id && c.Class == null);
+    }
+
     private static string Text(sbyte* text)
     {
         return new string(text, 0, (int)strlen(text), Encoding.Latin1);
@@ -397,7 +405,7 @@ internal static unsafe class Native
     public static int DialogPreTranslateMessage(CDialog* p0, tagMSG* p1)
     {
         Window window = Find(p0->m_hWnd);
-        Window cancel = window.Children.Find(c => c.Id == 2 && c.Class == null);
+        Window cancel = Control(window, 2);
         if (p1->message == 256u && p1->wParam == 13u)
         {
             _ = Send(window, 273u, 1u, 0);
@@ -463,7 +471,7 @@ internal static unsafe class Native
     /// </summary>
     public static void DDX_Control(CDataExchange* p0, int p1, CWnd* p2)
     {
-        Window control = Find(p0->m_pDlgWnd->m_hWnd).Children.Find(c => c.Id == p1 && c.Class == null)
+        Window control = Control(Find(p0->m_pDlgWnd->m_hWnd), p1)
             ?? throw new NotSupportedException($"dialog has no control {p1}");
         control.Object = p2;
         p2->m_hWnd = (HWND__*)control.Handle;
@@ -471,7 +479,7 @@ internal static unsafe class Native
 
     public static HWND__* GetDlgItem(HWND__* p0, int p1)
     {
-        return (HWND__*)(Find(p0).Children.Find(c => c.Id == p1 && c.Class == null)?.Handle ?? 0);
+        return (HWND__*)(Control(Find(p0), p1)?.Handle ?? 0);
     }
 
     /// <summary>
