@@ -629,11 +629,12 @@ internal partial class Module
             nLength = data->nDataLength;
         }
 
-        // A shared buffer always goes to auf, even when it is large enough. Only an unshared
-        // buffer that is too small goes to auh, and an unshared buffer with room is left alone.
+        // A shared buffer always goes to Fork, even when it is large enough. Only an unshared
+        // buffer that is too small goes to Reallocate, and an unshared buffer with room is left
+        // alone.
         if (data->nRefs > 1)
         {
-            auf(p, nLength);
+            Fork(p, nLength);
         } else if (data->nAllocLength < nLength)
         {
             // Small buffers double and larger ones grow by a fixed 1024. For example, 300 becomes
@@ -646,7 +647,7 @@ internal partial class Module
                 newLength = nLength;
             }
 
-            auh(p, newLength);
+            Reallocate(p, newLength);
         }
     }
     public static void ThrowOutOfMemory()
@@ -674,10 +675,10 @@ internal partial class Module
     [SpecialName]
     public static unsafe CSimpleStringA* SimpleStringCopyConstruct(CSimpleStringA* p, CSimpleStringA* strSrc)
     {
-        // No characters are copied here. The new m_pszData points 16 bytes past the block aum
-        // returns for the source header, keeping the same header-before-data layout.
+        // No characters are copied here. The new m_pszData points 16 bytes past the block
+        // CloneData returns for the source header, keeping the same header-before-data layout.
         CStringData* data = (CStringData*)(strSrc->m_pszData - 16);
-        p->m_pszData = (sbyte*)((byte*)aum(data) + 16);
+        p->m_pszData = (sbyte*)((byte*)CloneData(data) + 16);
         return p;
     }
     public static unsafe void WndDoDataExchange(CWnd* p, CDataExchange* pDX)
@@ -691,13 +692,13 @@ internal partial class Module
     {
         HINSTANCE__* instance = AfxFindStringResourceHandle(nID);
         // Returns 0 when no loaded module holds a string with this ID. Otherwise it returns what
-        // auw returns.
+        // the load from that module returns.
         if (instance == null)
         {
             return 0;
         }
 
-        return auw(p, instance, nID);
+        return LoadStringResource(p, instance, nID);
     }
     public static unsafe ATLSTRINGRESOURCEIMAGE* GetStringResourceImage(HINSTANCE__* hInstance, uint id)
     {
@@ -711,7 +712,7 @@ internal partial class Module
             return null;
         }
 
-        return auy(hInstance, resource, id);
+        return GetStringResourceImage(hInstance, resource, id);
     }
     public static unsafe void ReleaseMemory(void* p)
     {
@@ -719,7 +720,8 @@ internal partial class Module
         return;
     }
     /// <summary>
-    /// The source length is measured here and passed to aul with the pointer.
+    /// The source length is measured here and passed with the pointer to the SetString overload
+    /// that takes a length.
     /// </summary>
     public static unsafe void SetString(CSimpleStringA* p, sbyte* pszSrc)
     {
@@ -734,7 +736,7 @@ internal partial class Module
             length = (int)strlen(pszSrc);
         }
 
-        aul(p, pszSrc, length);
+        SetString(p, pszSrc, length);
     }
     public static unsafe void BannerDlgDestruct(CBannerDlg* p)
     {

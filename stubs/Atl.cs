@@ -1,6 +1,6 @@
 // Stand-in for the ATL string code that the native half links in: the ATL types Module names, and
-// the CSimpleStringT members it calls (auf, auh, aul, aum, auw, auy) with the default constructor
-// and destructor that own code uses. One string manager serves every string, its blocks taken
+// the CSimpleStringT members it calls (Fork, Reallocate, SetString, CloneData, LoadString and
+// AtlGetStringResourceImage) with the default constructor and destructor that own code uses. One string manager serves every string, its blocks taken
 // with Module's @new and given back through ReleaseMemory.
 using System;
 using System.Runtime.CompilerServices;
@@ -108,10 +108,10 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Fork: gives the string its own block of at least nLength characters with the text kept.
-    /// The shared block loses this string's reference.
+    /// Gives the string its own block of at least nLength characters with the text kept. The
+    /// shared block loses this string's reference.
     /// </summary>
-    public static unsafe void auf(CSimpleStringA* p, int nLength)
+    public static unsafe void Fork(CSimpleStringA* p, int nLength)
     {
         CStringData* oldData = (CStringData*)(p->m_pszData - 16);
         int oldLength = oldData->nDataLength;
@@ -124,9 +124,9 @@ internal partial class Module
     }
 
     /// <summary>
-    /// Reallocate: grows an unshared block to nLength characters with the text kept.
+    /// Grows an unshared block to nLength characters with the text kept.
     /// </summary>
-    public static unsafe void auh(CSimpleStringA* p, int nLength)
+    public static unsafe void Reallocate(CSimpleStringA* p, int nLength)
     {
         CStringData* oldData = (CStringData*)(p->m_pszData - 16);
         CStringData* newData = AllocateStringData(nLength);
@@ -137,10 +137,10 @@ internal partial class Module
     }
 
     /// <summary>
-    /// CloneData: one more reference to the block. A locked block (nRefs below zero) belongs to
-    /// its string alone, so the new holder gets a copy.
+    /// One more reference to the block. A locked block (nRefs below zero) belongs to its string
+    /// alone, so the new holder gets a copy.
     /// </summary>
-    public static unsafe CStringData* aum(CStringData* data)
+    public static unsafe CStringData* CloneData(CStringData* data)
     {
         if (data->nRefs < 0)
         {
@@ -155,10 +155,10 @@ internal partial class Module
     }
 
     /// <summary>
-    /// SetString: nLength characters from pszSrc. The source may lie inside the string's own
-    /// block, which GetBuffer can move, so such a source is found again by its offset.
+    /// Sets nLength characters from pszSrc. The source may lie inside the string's own block,
+    /// which GetBuffer can move, so such a source is found again by its offset.
     /// </summary>
-    public static unsafe void aul(CSimpleStringA* p, sbyte* pszSrc, int nLength)
+    public static unsafe void SetString(CSimpleStringA* p, sbyte* pszSrc, int nLength)
     {
         CStringData* data = (CStringData*)(p->m_pszData - 16);
         // Length 0 empties the string: it lets go of its block and shares the empty one.
@@ -188,10 +188,10 @@ internal partial class Module
     }
 
     /// <summary>
-    /// LoadString: the string nID of hInstance's string table, converted from UTF-16 to the ANSI
-    /// code page. Returns 0 and leaves the string as it was when there is no such string.
+    /// Loads the string nID of hInstance's string table, converted from UTF-16 to the ANSI code
+    /// page. Returns 0 and leaves the string as it was when there is no such string.
     /// </summary>
-    public static unsafe int auw(CStringA* p, HINSTANCE__* hInstance, uint nID)
+    public static unsafe int LoadStringResource(CStringA* p, HINSTANCE__* hInstance, uint nID)
     {
         ATLSTRINGRESOURCEIMAGE* image = GetStringResourceImage(hInstance, nID);
         if (image == null)
@@ -209,10 +209,10 @@ internal partial class Module
     }
 
     /// <summary>
-    /// AtlGetStringResourceImage: finds entry id &amp; 15 in the block hResource. Null when the
-    /// entry lies past the block's end or holds an empty string.
+    /// Finds entry id &amp; 15 in the block hResource. Null when the entry lies past the block's
+    /// end or holds an empty string.
     /// </summary>
-    public static unsafe ATLSTRINGRESOURCEIMAGE* auy(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
+    public static unsafe ATLSTRINGRESOURCEIMAGE* GetStringResourceImage(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
     {
         void* global = LoadResource(hInstance, hResource);
         if (global == null)
