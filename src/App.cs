@@ -319,11 +319,11 @@ internal partial class Module
     /// Hides every page the tab dialog holds, so only the page shown next is visible. 0 is
     /// SW_HIDE.
     /// </summary>
-    public static unsafe void bah(CTabDialog* p)
+    public static unsafe void TabDialogHideDialogs(CTabDialog* p)
     {
         for (int i = 0; i < p->m_nDialogCount; i++)
         {
-            _ = WndShowWindow((CWnd*)*bam(&p->m_dialogs, &i), 0);
+            _ = WndShowWindow((CWnd*)*MapValueAt(&p->m_dialogs, &i), 0);
         }
     }
 
@@ -331,7 +331,7 @@ internal partial class Module
     /// The tab dialog's destructor: the page map first, then the CDialog part. The pages
     /// themselves belong to the main dialog.
     /// </summary>
-    public static unsafe void bag(CTabDialog* p)
+    public static unsafe void TabDialogTeardown(CTabDialog* p)
     {
         MapDestruct(&p->m_dialogs);
         DialogDestruct((CDialog*)p);

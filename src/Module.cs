@@ -536,9 +536,9 @@ internal partial class Module
         {
             case 0:
             {
-                // Every branch calls bah on the tab dialog before showing a page, so this step
-                // must be kept in any new case.
-                bah(p->m_pTabDialog);
+                // Every branch calls TabDialogHideDialogs on the tab dialog before showing a page,
+                // so this step must be kept in any new case.
+                TabDialogHideDialogs(p->m_pTabDialog);
                 // Flag 4 is SWP_NOZORDER, so only position and size change. Every page is placed
                 // at 0,0 with the same 500 by 290 size, and 5 is SW_SHOW.
                 _ = WndSetWindowPos(p->m_pPage0, null, 0, 0, 500, 290, 4u);
@@ -547,28 +547,28 @@ internal partial class Module
             }
             case 1:
             {
-                bah(p->m_pTabDialog);
+                TabDialogHideDialogs(p->m_pTabDialog);
                 _ = WndSetWindowPos(p->m_pPage1, null, 0, 0, 500, 290, 4u);
                 _ = WndShowWindow(p->m_pPage1, 5);
                 break;
             }
             case 2:
             {
-                bah(p->m_pTabDialog);
+                TabDialogHideDialogs(p->m_pTabDialog);
                 _ = WndSetWindowPos(p->m_pPage2, null, 0, 0, 500, 290, 4u);
                 _ = WndShowWindow(p->m_pPage2, 5);
                 break;
             }
             case 3:
             {
-                bah(p->m_pTabDialog);
+                TabDialogHideDialogs(p->m_pTabDialog);
                 _ = WndSetWindowPos(p->m_pPage3, null, 0, 0, 500, 290, 4u);
                 _ = WndShowWindow(p->m_pPage3, 5);
                 break;
             }
             case 4:
             {
-                bah(p->m_pTabDialog);
+                TabDialogHideDialogs(p->m_pTabDialog);
                 _ = WndSetWindowPos(p->m_pPage4, null, 0, 0, 500, 290, 4u);
                 _ = WndShowWindow(p->m_pPage4, 5);
                 break;
@@ -576,7 +576,7 @@ internal partial class Module
             // Any index above 4 is treated like no selection and shows page 0.
             default:
             {
-                bah(p->m_pTabDialog);
+                TabDialogHideDialogs(p->m_pTabDialog);
                 _ = WndSetWindowPos(p->m_pPage0, null, 0, 0, 500, 290, 4u);
                 _ = WndShowWindow(p->m_pPage0, 5);
                 break;
@@ -910,19 +910,19 @@ internal partial class Module
     {
     }
     /// <summary>
-    /// The page is stored in the slot bam returns for the current count, and only then is the count
-    /// incremented. The slot therefore comes from the old count. The method always returns 1.
+    /// The page is stored in the slot MapValueAt returns for the current count, and only then is
+    /// the count incremented. The slot therefore comes from the old count. The method always returns 1.
     /// </summary>
     public static unsafe int TabDialogAddDialog(CTabDialog* p, CDialog* pDialog)
     {
-        *bam(&p->m_dialogs, &p->m_nDialogCount) = pDialog;
+        *MapValueAt(&p->m_dialogs, &p->m_nDialogCount) = pDialog;
         p->m_nDialogCount = p->m_nDialogCount + 1;
         return 1;
     }
     public static unsafe void TabDialogDestruct(CTabDialog* p)
     {
-        // All teardown of the tab dialog is left to bag.
-        bag(p);
+        // All teardown of the tab dialog is left to TabDialogTeardown.
+        TabDialogTeardown(p);
     }
     /// <summary>
     /// Reads or writes nCount ints as raw bytes in chunks. The direction is chosen by the archive

@@ -1,7 +1,7 @@
 // Stand-in for the Windows, MFC and SkinMagic types that Module names, and for MFC's
-// CMap<int, int&, CDialog*, CDialog*>: its operator[] (bam) and destructor. A handle type is an
-// empty struct; a handle is a value that Native hands out and looks up. Fields are only those
-// some code reads or writes.
+// CMap<int, int&, CDialog*, CDialog*>: its operator[] (MapValueAt) and destructor. A handle type
+// is an empty struct; a handle is a value that Native hands out and looks up. Fields are only
+// those some code reads or writes.
 using System.Runtime.InteropServices;
 
 internal struct HWND__
@@ -148,7 +148,7 @@ internal partial class Module
     /// <summary>
     /// CMap::operator[]: the value slot for the key, added with a null value when missing.
     /// </summary>
-    public static unsafe CDialog** bam(CMap* p, int* key)
+    public static unsafe CDialog** MapValueAt(CMap* p, int* key)
     {
         for (int i = 0; i < p->m_nCount; i++)
         {

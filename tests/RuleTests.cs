@@ -128,7 +128,7 @@ public unsafe class RuleTests
         Assert.Equal(3, tab.m_nDialogCount);
         for (int i = 0; i < 3; i++)
         {
-            Assert.Equal(100 + i, (nint)(*Module.bam(&tab.m_dialogs, &i)));
+            Assert.Equal(100 + i, (nint)(*Module.MapValueAt(&tab.m_dialogs, &i)));
         }
 
         Module.TabDialogDestruct(&tab);
