@@ -99,7 +99,7 @@ internal partial class Module
     {
         _ = DialogConstruct((CDialog*)p, 102u, pParent);
         Native.SetDialogClass((CDialog*)p, MainDlgClass);
-        p->m_hIcon = LoadIconA(AfxGetModuleState()->m_hCurrentInstanceHandle, (sbyte*)128);
+        p->m_hIcon = LoadIconA(AfxGetModuleState()->m_hCurrentInstanceHandle, (sbyte*)Resources.Icon);
         return p;
     }
 
