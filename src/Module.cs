@@ -466,7 +466,6 @@ internal partial class Module
     public static unsafe void AppDestruct(CAntispyCompleteApp* p)
     {
         WinAppDestruct((CWinApp*)p);
-        return;
     }
     public static unsafe int AppExitInstance(CAntispyCompleteApp* p)
     {
@@ -484,7 +483,6 @@ internal partial class Module
     public static unsafe void AboutDlgDestruct(CAboutDlg* p)
     {
         DialogDestruct((CDialog*)p);
-        return;
     }
     /// <summary>
     /// The about box binds no controls.
@@ -526,7 +524,6 @@ internal partial class Module
     public static unsafe void MainDlgOnOK(CAntispyCompleteDlg* p)
     {
         DialogOnOK((CDialog*)p);
-        return;
     }
     public static unsafe void MainDlgOnSelchangeTab(CAntispyCompleteDlg* p, tagNMHDR* pNMHDR, int* pResult)
     {
@@ -705,7 +702,7 @@ internal partial class Module
         // String resources are stored in RT_STRING (6) blocks of 16 strings, and the block name is
         // the ID divided by 16 plus one. For example, ID 1003 lives in block 63. Both values are
         // passed as integer resource names, not as text.
-        HRSRC__* resource = FindResourceA(hInstance, (sbyte*)(nint)((id >> 4) + 1u), (sbyte*)6);
+        HRSRC__* resource = FindResourceA(hInstance, (sbyte*)((id >> 4) + 1u), (sbyte*)6);
         // Null means the block holding this ID is missing, so callers must check before use.
         if (resource == null)
         {
@@ -717,7 +714,6 @@ internal partial class Module
     public static unsafe void ReleaseMemory(void* p)
     {
         delete(p);
-        return;
     }
     /// <summary>
     /// The source length is measured here and passed with the pointer to the SetString overload
@@ -741,7 +737,6 @@ internal partial class Module
     public static unsafe void BannerDlgDestruct(CBannerDlg* p)
     {
         DialogDestruct((CDialog*)p);
-        return;
     }
     /// <summary>
     /// The banner dialog binds no controls.
@@ -984,7 +979,7 @@ internal partial class Module
     /// <summary>
     /// This two-pointer form releases nothing.
     /// </summary>
-    public static unsafe void delete(void* __unnamed000, void* __unnamed001)
+    public static unsafe void delete(void* p, void* place)
     {
     }
 }
