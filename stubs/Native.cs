@@ -315,7 +315,7 @@ internal static unsafe class Native
         string[] words = line.Split(' ');
         int number = 0;
         bool numbered = words.Length == 2 && int.TryParse(words[1], out number);
-        Window control = window.Children.Find(c => c.Class == null && (words[0] == "tab" ? c.Tabs != null : c.Id == number));
+        Window control = words[0] == "tab" ? window.Children.Find(c => c.Tabs != null) : Control(window, number);
         if (numbered && words[0] == "tab" && control != null && number >= 0 && number < control.Tabs.Count)
         {
             // -551 is TCN_SELCHANGE, sent to the dialog in a WM_NOTIFY (78).
